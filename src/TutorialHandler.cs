@@ -12,7 +12,7 @@ public class TutorialHandler : MonoBehaviour
     /// ahead.
     /// </summary>
     private static int TutNum = 0;
-    private bool FlagCheck;
+    private bool TutPointHit;
     public bool ShowTut;
     public bool IsTutCompleted;
 
@@ -118,11 +118,11 @@ public class TutorialHandler : MonoBehaviour
     }
     void OnTriggerEnter(Collider Other)
     {
-        if(Other.CompareTag("TutPoint") && !FlagCheck)
+        if(Other.CompareTag("TutPoint") && !TutPointHit)
         {
             // Never cleared in this class, so only the first TutPoint entered advances the
             // tutorial.
-            FlagCheck = true;
+            TutPointHit = true;
             NextTut();
         }
     }
